@@ -68,10 +68,10 @@ public class JobTests {
 
 	[Fact]
 	public void BotFollowsJumpsAndGoesBack () {
-		Do("open game", "place Ball 4 1", "frames 2");
-		Assert.True(Velocity("bot").x == 4 && FacesRight("bot"));
-		Do("place Ball 2.3 1", "frames 1");
-		Assert.True(Velocity("bot").y > 0);
+		Do("open game", "place Ball -3 0", "frames 2");
+		Assert.Equal(0, Velocity("bot").x);
+		Do("frames 100", "place Ball 1.8 1", "frames 1");
+		Assert.True(Velocity("bot").x == 4 && Velocity("bot").y > 0 && FacesRight("bot"));
 		Do("place bot 4 0", "place Ball -3 3", "frames 1");
 		Assert.Equal(-4, Velocity("bot").x);
 		Do("place bot 2.3 0", "frames 1");
@@ -82,16 +82,16 @@ public class JobTests {
 
 	[Fact]
 	public void PlayerRunsAndJumps () {
-		Do("open settings", "click side_right", "click kitty_right", "open game", "axis Horizontal 1", "frames 1", "button Jump");
+		Do("open settings", "click side_right", "click kitty_right", "open game", "axis Horizontal 0.5", "frames 1", "button Jump");
 		Assert.True(X("character") > 0 && X("bot") < 0 && FacesRight("character"));
 		Assert.Equal(1, Find("character").GetComponent<Animator>().values["kitty"]);
-		Assert.True(Velocity("character").x == 4 && Velocity("character").y > 0);
+		Assert.True(Velocity("character").x == 2 && Velocity("character").y > 0);
 	}
 
 	[Fact]
 	public void SettingsScreen () {
 		Do("open settings", "drag SoundSlider 448", "click SoundBtn");
-		Assert.True(MApplication.instance.profile.soundVolume == 0 && Plays("UpSnd"));
+		Assert.True(MApplication.instance.profile.soundVolume == 0 && Plays("UpSnd") && Plays("DownSnd"));
 		Assert.Equal(0.5f, Find("SoundBtn").GetComponent<MButton>().alpha);
 		Do("click SoundBtn", "drag MusicSlider 0");
 		Assert.True(MSound.volume == 1 && Find("MusicBtn").GetComponent<MButton>().alpha == 0.5f);
