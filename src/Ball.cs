@@ -77,6 +77,8 @@ public class Ball : MonoBehaviour {
 				eventLabel.text = "Foul!";
 				foulTimer = 1.2f;
 			}
+		} else {
+			foulTimer = 1.2f;
 		}
 	}
 	// Update is called once per frame
@@ -127,6 +129,7 @@ public class Ball : MonoBehaviour {
 		bot.ResetPosition();
 		character.ResetPosition();
 		foulCounter = 4;
+		foulTimer = 1.2f;
 		lastContact = null;
 	}
 }

@@ -33,9 +33,9 @@ public class JobTests {
 
 	[Fact]
 	public void StillBallFoulsOnlyInPlay () {
-		Do("open game", "frames 99");
+		Do("open game", "frames 99", "touch ground", "frames 40", "place Ball 0 1 1 0", "frames 1", "place Ball 0 1 0 0", "frames 40");
 		Assert.Equal("", Text("eventLabel"));
-		Do("touch ground", "frames 61");
+		Do("frames 21");
 		Assert.Equal("Foul!", Text("eventLabel"));
 	}
 
