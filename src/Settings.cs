@@ -33,7 +33,7 @@ public class Settings : MScene
     sslider.value = MSound.volume;
     
     //on Click
-    sbtn.onClick = (MButton @event) => 
+    sbtn.onClick = (MButton button) => 
     {
       // A mute toggle, not a restore: any nonzero volume, such as a slider level of 0.4, becomes
       // 0, and 0 becomes full volume 1.
@@ -45,13 +45,13 @@ public class Settings : MScene
       getSound("UpSnd").play();
     };
     //on Down
-    sbtn.onDown = ((MButton @event) => 
+    sbtn.onDown = ((MButton button) => 
     {
       getSound("DownSnd").play();
     });
 
     //on Click
-    mbtn.onClick = ((MButton @event) => 
+    mbtn.onClick = ((MButton button) => 
     {
       float volume = MMusic.volume == 0f ? 1 : 0;
       MApplication.instance.profile.musicVolume = volume;
@@ -61,43 +61,43 @@ public class Settings : MScene
       getSound("UpSnd").play();
     });
     //on Down
-    mbtn.onDown = ((MButton @event) => {
+    mbtn.onDown = ((MButton button) => {
       getSound("DownSnd").play();
     });
 
-    getButton("BackBtn").onClick = ((MButton @event) => {
+    getButton("BackBtn").onClick = ((MButton button) => {
       getSound("UpSnd").play();
       Application.LoadLevel("Menu");
     });
-    getButton("BackBtn").onDown = ((MButton @event) => {
+    getButton("BackBtn").onDown = ((MButton button) => {
       getSound("DownSnd").play();
     });
 
-    mslider.onUpdate = ((MSlider @event) => {
+    mslider.onUpdate = ((MSlider slider) => {
       float volume = mslider.value;
       MApplication.instance.profile.musicVolume = volume;
       MMusic.volume = volume;
       mbtn.alpha = MMusic.volume == 0f ? 0.5f : 1.0f;
     });
-    sslider.onUpdate = ((MSlider @event) => {
+    sslider.onUpdate = ((MSlider slider) => {
       float volume = sslider.value;
       MApplication.instance.profile.soundVolume = volume;
       MSound.volume = volume;
       sbtn.alpha = MSound.volume == 0f ? 0.5f : 1.0f;
     });
         
-    kittyLeft.onClick = ((MButton @event) => { kittyLabel.text = "black";
+    kittyLeft.onClick = ((MButton button) => { kittyLabel.text = "black";
       // The codes are kitty 0 for black and 1 for white, and side 0 for left and 1 for right. The
       // startup labels below read the same codes.
       MApplication.instance.profile.kitty = 0;
     });
-    kittyRight.onClick = ((MButton @event) => { kittyLabel.text = "white";
+    kittyRight.onClick = ((MButton button) => { kittyLabel.text = "white";
       MApplication.instance.profile.kitty = 1;
     });
-    sideLeft.onClick = ((MButton @event) => { sideLabel.text = "left";
+    sideLeft.onClick = ((MButton button) => { sideLabel.text = "left";
       MApplication.instance.profile.side = 0;
     });
-    sideRight.onClick = ((MButton @event) => { sideLabel.text = "right";
+    sideRight.onClick = ((MButton button) => { sideLabel.text = "right";
       MApplication.instance.profile.side = 1;
     });
     // Any stored value other than 1 shows black, or left for side.
