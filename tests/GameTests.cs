@@ -3,9 +3,9 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-public class JobTests {
+public class GameTests {
 
-	public JobTests () {
+	public GameTests () {
 		MApplication.instance = new MApplication();
 		Screen.width = 800;
 		Screen.height = 480;
